@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace EntityFrameworkSample
+{
+    public partial class App : Application
+    {
+    }
+}
