@@ -27,7 +27,7 @@ namespace EntityFrameworkSample
             {
                 // A separate context from the main window's, so MainWindow sees the new row only
                 // when it queries again.
-                RssDBEntities db = new RssDBEntities();
+                using RssDBEntities db = new RssDBEntities();
                 Website site = new Website();
                 site.Name = txtName.Text;
                 site.Link = txtLink.Text;
