@@ -27,7 +27,7 @@ namespace EntityFrameworkSample
 
         private async void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            lstWebsites.ItemsSource = await SelectWebsite();
+            lstWebsites.ItemsSource = await SelectWebsites();
             Random rnd = new Random();
             foreach (Tag t in db.Tags)
             {
@@ -42,7 +42,7 @@ namespace EntityFrameworkSample
                 this.pnlTags.Children.Add(txt);
             }
         }
-        private async Task<List<Website>> SelectWebsite()
+        private async Task<List<Website>> SelectWebsites()
         {
             return await Task.Run(() => db.Websites.ToList());
         }
